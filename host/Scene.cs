@@ -1,6 +1,6 @@
 // Stands in for the Unity player, which cannot run here: it builds the game's scene in code, sends
-// Awake and Start, delivers one message a line from standard input, runs a frame after each and shows
-// the screen; at the end of input it closes the game.
+// Awake and Start, delivers one message a line from standard input, runs a frame (Update, then the GUI
+// pass) after each and shows the screen; at the end of input it closes the game.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +11,7 @@ public class Scene
 {
     private const BindingFlags AnyMethod = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
     private readonly List<GameObject> objects = new List<GameObject>();
+    private List<string> drawn = new List<string>();
 
     public Scene()
     {
@@ -39,7 +40,7 @@ public class Scene
         manager.Challenegestarter.AddComponent<ChallengeAttempts>();
         Add("Coin").AddComponent<CoinCollector>();
         Add("Gate").AddComponent<MyTrigger>();
-        Add("Player").AddComponent<Test_Death>().textureToDisplay = new Texture2D(1, 1);
+        Add("Player").AddComponent<Test_Death>().textureToDisplay = new Texture2D(1, 1) { name = "textureToDisplay" };
         SendToAll("Awake");
         SendToAll("Start");
     }
@@ -60,13 +61,17 @@ public class Scene
             .ToArray();
         method.Invoke(script, args);
         SendToAll("Update");
+        GUI.drawn = new List<string>();
+        SendToAll("OnGUI");
+        drawn = GUI.drawn;
+        GUI.drawn = null;
         return null;
     }
 
     public string Screen()
     {
         IEnumerable<string> shown = Shown<GUIText>().Select(t => t.gameObject.name + ": \"" + t.text + "\"")
-            .Concat(Shown<GUITexture>().Select(t => "[" + t.gameObject.name + "]"));
+            .Concat(Shown<GUITexture>().Select(t => "[" + t.gameObject.name + "]")).Concat(drawn);
         return string.Join("\n", shown.Prepend("-- screen, Time.timeScale " + Time.timeScale + " --"));
     }
 

@@ -184,6 +184,7 @@ public class GameTests
     {
         Scene scene = new Scene();
         Assert.Equal("Hit the floor\n", Printed(() => scene.Send("Test_Death.OnCollisionEnter Floor")));
+        Assert.Equal(Shows("[StartScreen]", "label [textureToDisplay] at 10,40"), scene.Screen());
         Assert.Equal("Hit the Coin\n", Printed(() => scene.Send("Test_Death.OnCollisionEnter Coin")));
         Assert.Equal("", Printed(() => scene.Send("Test_Death.OnCollisionEnter Rock")));
     }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which no registry serves: only the members that the game's scripts
 // call, each doing the plain thing. The device and renderer parts do not: Handheld.PlayFullScreenMovie
-// and Application.OpenURL only print what they would do, and GUI.Label draws nothing.
+// and Application.OpenURL only print what they would do, and GUI.Label only lists what it draws.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -231,8 +231,14 @@ namespace UnityEngine
 
     public static class GUI
     {
+        // Set by the player for its GUI pass, the OnGUI calls; outside it, GUI calls throw, as Unity's do.
+        public static List<string> drawn;
+
         public static void Label(Rect position, Texture image)
         {
+            if (drawn == null)
+                throw new ArgumentException("You can only call GUI functions from inside OnGUI.");
+            drawn.Add("label [" + image.name + "] at " + position.x + "," + position.y);
         }
     }
 }
