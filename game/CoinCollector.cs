@@ -8,7 +8,7 @@ public class CoinCollector : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public virtual void  OnTriggerEnter ( Collider coinTrigger  ) {
 		 // Only the object named "Player" counts, so other colliders passing through add nothing.
-		 if (((UnityEngine.Object)coinTrigger.gameObject).name == "Player")
+		 if (coinTrigger.gameObject.name == "Player")
 			Counter .counter ++;
 	}
 	public virtual void  Main () {

@@ -6,7 +6,7 @@ public class MyTrigger : UnityEngine.MonoBehaviour {
 	public virtual void  OnTriggerEnter ( Collider myTrigger  )
 	{
 		// Only the object named "Player" scores, so other colliders entering are ignored.
-		if (((UnityEngine.Object)myTrigger.gameObject).name == "Player")
+		if (myTrigger.gameObject.name == "Player")
 			Counter .counter ++;
 	}
 	public virtual void  Main () {
