@@ -69,13 +69,13 @@ public class GameManager : UnityEngine.MonoBehaviour
 
         // The attempt label reads the "ChallengeHighScore" key, not the play counter key.
         this.AttemptsText.text = "Attempt " + PlayerPrefs.GetInt("ChallengeHighScore");
-        int num = PlayerPrefs.GetInt("HighScore");
+        int highScore = PlayerPrefs.GetInt("HighScore");
 
         // Strictly greater, so tying the old best neither saves nor shows the reward screen.
-        if (Counter.counter > num)
+        if (Counter.counter > highScore)
         {
 
-            print("You just set a new score of " + Counter.counter + " your old best score was " + num);
+            print("You just set a new score of " + Counter.counter + " your old best score was " + highScore);
             PlayerPrefs.SetInt("HighScore", Counter.counter);
             this.RewardDeathScreenTexture.GetComponent<GUITexture>().active = true;
             // The plain death screen and best label are destroyed, not hidden, so later code that
@@ -86,7 +86,7 @@ public class GameManager : UnityEngine.MonoBehaviour
         }
         else
         {
-            print(" " + num);
+            print(" " + highScore);
             print("Score : " + Counter.counter);
         }
 
@@ -109,7 +109,7 @@ public class GameManager : UnityEngine.MonoBehaviour
                 this.scoreOnDeath.GetComponent<GUIText>().active = false;
                 // Repeats the best score save in the completion layout and moves the score text
                 // into it.
-                if (Counter.counter > num)
+                if (Counter.counter > highScore)
                 {
                     PlayerPrefs.SetInt("HighScore", Counter.counter);
 
@@ -151,11 +151,11 @@ public class GameManager : UnityEngine.MonoBehaviour
     }
     
     public virtual void AddFiveShare() {
-        int num = PlayerPrefs.GetInt("HighScore");
+        int highScore = PlayerPrefs.GetInt("HighScore");
         print("Just shared and i added 5 to my score");
         // Adds five to the live score, then saves it only if it beats the stored best.
         Counter.counter = Counter.counter + 5;
-        if (Counter.counter > num) {
+        if (Counter.counter > highScore) {
             PlayerPrefs.SetInt("HighScore", Counter.counter);
         }
     }
@@ -223,12 +223,12 @@ public class GameManager : UnityEngine.MonoBehaviour
 
              if (challnegehighScorecount >= 1)
              {
-                int num = PlayerPrefs.GetInt("HighScore");
+                int highScore = PlayerPrefs.GetInt("HighScore");
                 AttemptsText.transform.position = new Vector3(0.15f, 0.325f, 1);
                 AttemptsText.GetComponent<GUIText>().active = true;
                 Debug.Log("CHALLENEGE PLAYED ONES COMPLETE AND THAT SHOULD BE IT ");
 
-                if(Counter.counter > num)
+                if(Counter.counter > highScore)
                 {
                     PlayerPrefs.SetInt("HighScore", Counter.counter);
                 }
