@@ -115,7 +115,7 @@ public class GameManager : UnityEngine.MonoBehaviour
 
                     UnityEngine.Object.Destroy(this.bestText);
                     this.scoreOnDeath.GetComponent<GUIText>().active = true;
-                    this.scoreOnDeath.transform.transform.position = new Vector3(0.55f, 0.39f, 1.1f);
+                    this.scoreOnDeath.transform.position = new Vector3(0.55f, 0.39f, 1.1f);
                 }
             }
 
